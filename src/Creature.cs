@@ -259,9 +259,7 @@ public abstract class Creature : MonoBehaviour {
         }
         control.LookAt(PlayerControls.PlayerLoc);
         Attack();
-        // Passes isGrounded where Wander and the player pass !isGrounded, so the gravity branch is
-        // inverted while attacking.
-        m_movement = ApplyMove(m_movement,control.forward,m_char.isGrounded);
+        m_movement = ApplyMove(m_movement,control.forward,!m_char.isGrounded);
         m_char.Move(m_movement);
     }
     /**
@@ -285,7 +283,7 @@ public abstract class Creature : MonoBehaviour {
         //the creature looks in that direction
         control.LookAt(control.position+repulsionVec);
         //creature moves in that direction
-        m_movement = ApplyMove(m_movement, control.forward, m_char.isGrounded);
+        m_movement = ApplyMove(m_movement, control.forward, !m_char.isGrounded);
         m_char.Move(m_movement);
         
     }

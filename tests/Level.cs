@@ -12,10 +12,13 @@ public static class Level
         return go;
     }
 
-    // Each form beats the next and fears the one before: Cat beats Rat, Rat beats Eyeball, Eyeball beats Cat.
-    static T Setup<T>(T c, string form) where T : Creature
+    static readonly string[] forms = { "Cat", "Rat", "Eyeball" };
+
+    // The form's script on go. Each form beats the next and fears the one before: Cat beats Rat, Rat
+    // beats Eyeball, Eyeball beats Cat.
+    static Creature Form(GameObject go, string form)
     {
-        string[] forms = { "Cat", "Rat", "Eyeball" };
+        Creature c = form == "Cat" ? go.AddComponent<Cat>() : form == "Rat" ? go.AddComponent<Mouse>() : go.AddComponent<Eyeball>();
         int i = System.Array.IndexOf(forms, form);
         c.m_Form = form;
         c.m_beat = new List<string> { forms[(i + 1) % 3] };
@@ -30,11 +33,11 @@ public static class Level
         return c;
     }
 
-    static T Inactive<T>(string name, Vector3 at, Transform parent = null) where T : Component, new()
+    static GameObject Inactive(string name, Vector3 at, Transform parent = null)
     {
         GameObject go = Obj(name, at, parent);
         go.SetActive(false);
-        return go.AddComponent<T>();
+        return go;
     }
 
     // The player, tagged "Player", with its forms Cat, Rat and Eyeball as prefabs, starting as m_CreatureList[form].
@@ -47,17 +50,28 @@ public static class Level
         p.m_health = 3;
         p.m_minTime = 3;
         p.m_maxTime = 6;
-        p.m_CreatureList = new Creature[]
-        {
-            Setup(Inactive<Cat>("Cat", at), "Cat"), Setup(Inactive<Mouse>("Rat", at), "Rat"), Setup(Inactive<Eyeball>("Eyeball", at), "Eyeball")
-        };
+        p.m_CreatureList = System.Array.ConvertAll(forms, f => Form(Inactive(f, at), f));
         p.m_ParticleControl = go.AddComponent<Transfparticle>();
         p.m_ParticleControl.m_fadeTime = 1;
-        p.m_ParticleControl.m_effects = new[] { Inactive<ParticleSystem>("Sparks", at, go.transform), Inactive<ParticleSystem>("Smoke", at, go.transform) };
+        p.m_ParticleControl.m_effects = new[] { Inactive("Sparks", at, go.transform).AddComponent<ParticleSystem>(), Inactive("Smoke", at, go.transform).AddComponent<ParticleSystem>() };
         p.m_creature = (Creature)Object.Instantiate(p.m_CreatureList[form], at, go.transform.rotation);
         p.m_creature.transform.parent = go.transform;
         p.m_creature.m_char = cc;
         p.m_Form = p.m_creature.m_Form;
         return p;
+    }
+
+    // A creature as the scene holds it: under a parent, the body with the form's script, its controller
+    // and CharAI; on the body a head with the renderer, and on the head the control point.
+    public static Creature Creature(string form, Vector3 at)
+    {
+        GameObject body = Obj(form, at, Obj(form + " group", at).transform);
+        Creature c = Form(body, form);
+        c.m_char = body.AddComponent<CharacterController>();
+        body.AddComponent<CharAI>().m_creature = c;
+        GameObject head = Obj("Head", at, body.transform);
+        c.rend = head.AddComponent<Renderer>();
+        c.control = Obj("Control", at, head.transform).transform;
+        return c;
     }
 }
