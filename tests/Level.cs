@@ -1,10 +1,11 @@
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.UI;
 
 // Builds in code what the level's scene holds, with the scripts' fields set as the editor sets them.
 public static class Level
 {
-    public static GameObject Obj(string name, Vector3 at, Transform parent = null)
+    public static GameObject Obj(string name, Vector3 at = default, Transform parent = null)
     {
         GameObject go = new GameObject(name);
         go.transform.position = at;
@@ -73,5 +74,32 @@ public static class Level
         c.rend = head.AddComponent<Renderer>();
         c.control = Obj("Control", at, head.transform).transform;
         return c;
+    }
+
+    // A trigger sphere with the script T.
+    public static T Trigger<T>(string name, Vector3 at) where T : MonoBehaviour, new()
+    {
+        GameObject go = Obj(name, at);
+        go.AddComponent<Collider>().isTrigger = true;
+        return go.AddComponent<T>();
+    }
+
+    // The HUD with its sliders for the time to transform and the health.
+    public static GUI Hud()
+    {
+        GUI hud = Obj("HUD").AddComponent<GUI>();
+        hud.TSlider = Obj("Time to transform").AddComponent<Slider>();
+        hud.HealthBar = Obj("Health").AddComponent<Slider>();
+        return hud;
+    }
+
+    // The achievements screen: a caption and a picture for each name.
+    public static DisplayAchiev Screen(params string[] names)
+    {
+        DisplayAchiev screen = Obj("Achievements").AddComponent<DisplayAchiev>();
+        screen.m_possibleAchievements = names;
+        screen.m_achieveCaps = System.Array.ConvertAll(names, n => Obj(n + " caption").AddComponent<Text>());
+        screen.m_achievePics = System.Array.ConvertAll(names, n => Obj(n + " picture"));
+        return screen;
     }
 }
