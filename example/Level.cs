@@ -5,6 +5,30 @@ using UnityEngine.UI;
 // Builds in code what the level's scene holds, with the scripts' fields set as the editor sets them.
 public static class Level
 {
+    // The name the level's pickup counts under.
+    public const string Pickup = "Level1";
+
+    // The level, with the player at the origin facing +z: the pickup at z 3 and the exit to the scene
+    // "Achievements" at z 8 straight ahead, the pit 4 to the right with its bounce point 4 behind, a pair
+    // of teleporters 4 and 20 to the left, and a creature of each kind 15 or more away.
+    public static (PlayerControls, GUI, Renderer[]) Build()
+    {
+        PlayerControls player = Player(Vector3.zero);
+        GUI hud = Hud();
+        Trigger<Achievements>("Pickup", new Vector3(0, 0, 3)).m_AchievementName = Pickup;
+        Trigger<SceneChanger>("Exit", new Vector3(0, 0, 8)).m_nextScene = "Achievements";
+        Trigger<Hole>("Pit", new Vector3(4, 0, 0)).m_BouncePoint = Obj("Bounce point", new Vector3(0, 0, -4));
+        Teleporter near = Trigger<Teleporter>("Teleporter", new Vector3(-4, 0, 0));
+        Teleporter far = Trigger<Teleporter>("Teleporter", new Vector3(-20, 0, 0));
+        near.m_out = far;
+        far.m_out = near;
+        Renderer[] heads =
+        {
+            Creature("Cat", new Vector3(15, 0, 15)).rend, Creature("Rat", new Vector3(-15, 0, 15)).rend, Creature("Eyeball", new Vector3(0, 0, -15)).rend
+        };
+        return (player, hud, heads);
+    }
+
     public static GameObject Obj(string name, Vector3 at = default, Transform parent = null)
     {
         GameObject go = new GameObject(name);
@@ -49,12 +73,15 @@ public static class Level
         CharacterController cc = go.AddComponent<CharacterController>();
         PlayerControls p = go.AddComponent<PlayerControls>();
         p.m_health = 3;
-        p.m_minTime = 3;
-        p.m_maxTime = 6;
+        p.m_minTime = 4;
+        p.m_maxTime = 5;
         p.m_CreatureList = System.Array.ConvertAll(forms, f => Form(Inactive(f, at), f));
         p.m_ParticleControl = go.AddComponent<Transfparticle>();
         p.m_ParticleControl.m_fadeTime = 1;
-        p.m_ParticleControl.m_effects = new[] { Inactive("Sparks", at, go.transform).AddComponent<ParticleSystem>(), Inactive("Smoke", at, go.transform).AddComponent<ParticleSystem>() };
+        p.m_ParticleControl.m_effects = new[]
+        {
+            Inactive("Sparks", at, go.transform).AddComponent<ParticleSystem>(), Inactive("Smoke", at, go.transform).AddComponent<ParticleSystem>()
+        };
         p.m_creature = (Creature)Object.Instantiate(p.m_CreatureList[form], at, go.transform.rotation);
         p.m_creature.transform.parent = go.transform;
         p.m_creature.m_char = cc;
