@@ -40,9 +40,10 @@ public class PlayerTests : SceneTest
         Assert.Equal(0, (form.transform.position - p.transform.position).sqrMagnitude, 5);
     }
 
-    // With min and max 0.11 s the forms change at frames 7, 13, 19; before the first change the
-    // expired fade timer signals every frame, an even number of times, so the first form's own End is
-    // left over: each new form's End then turns the effects off on every second change.
+    // With min and max 0.11 s the forms change at frames 7, 13 and 19. Before the first change the first
+    // form's End and the expired fade timer signal six times in all, so none is left over: the next
+    // forms' Ends are a first and a second signal in turn. With a fade of 0.21 s and no further change,
+    // the new form's End is the first signal and the timer running out the second.
     [Fact]
     public void EffectsEndAfterTwoSignals()
     {
