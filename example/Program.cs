@@ -38,6 +38,7 @@ public static class Program
                 if (scene != "Achievements") return;
                 DisplayAchiev screen = Level.Screen(Level.Pickup);
                 Engine.Frame();
+                frame++;
                 foreach (Text caption in screen.m_achieveCaps.Where(c => c.enabled)) Console.WriteLine(caption.text);
             }
             Console.WriteLine(scene != "Level" ? $"frame {frame}: scene {scene}" : $"frame {frame}: position {player.transform.position}, "
