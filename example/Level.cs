@@ -49,7 +49,7 @@ public static class Level
         c.m_beat = new List<string> { forms[(i + 1) % 3] };
         c.m_fear = new List<string> { forms[(i + 2) % 3] };
         c.m_speed = 5;
-        c.m_turnSpeed = 6;
+        c.m_turnSpeed = 300;
         c.m_jumpSpeed = 0.3f;
         c.m_range = 8;
         c.m_AttackReach = 1;

@@ -195,15 +195,13 @@ public abstract class Creature : MonoBehaviour {
         }
         //once the player gets out of range and the creature
         //is being chased, stop chasing
-        if(sqrDist > m_range && m_fear.Contains(PlayerControls.PlayerControl.m_Form))
+        if(sqrDist > m_range*m_range && m_fear.Contains(PlayerControls.PlayerControl.m_Form))
         {
-            // Compares squared distance with unsquared m_range; with range 5 this fires past a
-            // distance of about 2.24.
             m_bored = true;
         }
         //if the player is within attacking range, do whatever 
         //attacking the creature serves
-        if(sqrDist < m_AttackReach)
+        if(sqrDist < m_AttackReach*m_AttackReach)
         {
             //damages the player, resets attacking vars
             //if the creature attacked before, can attack

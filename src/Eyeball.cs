@@ -51,9 +51,7 @@ public class Eyeball : Creature {
                 //ensuring we didn't hit a rat
                 if (cai.m_creature.m_Form != "Rat")
                 {
-                    // Destroys only the CharAI component, leaving the creature in place with no
-                    // AI.
-                    Destroy(cai);
+                    Destroy(cai.transform.parent.gameObject);
                 }
             }            
         }

@@ -29,9 +29,8 @@ public class GUI : MonoBehaviour {
         HealthBar.value = PlayerControls.PlayerControl.m_health;
 
         //if player has died go to the game over screen
-        if (PlayerControls.PlayerControl.m_health < 0)
+        if (PlayerControls.PlayerControl.m_health <= 0)
         {
-            // Zero health still plays; only below zero loads the "Loose" scene.
             Application.LoadLevel("Loose");
         }
     }

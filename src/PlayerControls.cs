@@ -133,12 +133,11 @@ public class PlayerControls : MonoBehaviour {
         m_timeToTransform -= Time.deltaTime;
         if (Input.GetKey(KeyCode.D) || Input.GetKey(KeyCode.RightArrow))
         {
-            // Turn speed applies per frame, not per second, so turning depends on frame rate.
-            m_trans.Rotate(m_trans.up,m_creature.m_turnSpeed);
+            m_trans.Rotate(m_trans.up,m_creature.m_turnSpeed * Time.deltaTime);
         }
         if(Input.GetKey(KeyCode.A) || Input.GetKey(KeyCode.LeftArrow))
         {
-            m_trans.Rotate(m_trans.up, m_creature.m_turnSpeed * -1);
+            m_trans.Rotate(m_trans.up, m_creature.m_turnSpeed * -Time.deltaTime);
         }
         if(Input.GetKey(KeyCode.W) || Input.GetKey(KeyCode.UpArrow))
         {

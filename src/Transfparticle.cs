@@ -29,6 +29,7 @@ public class Transfparticle : MonoBehaviour {
     public void Begin()
     {
         m_countDown = m_fadeTime;
+        m_end = false;
         foreach(ParticleSystem p in m_effects)
         {
             p.gameObject.SetActive(true);

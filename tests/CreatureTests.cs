@@ -56,6 +56,17 @@ public class CreatureTests : SceneTest
     }
 
     [Fact]
+    public void AttackReachIsADistance()
+    {
+        PlayerControls p = Level.Player(new Vector3(0, 0, 2.5f));
+        Creature rat = Level.Creature("Rat", Vector3.zero);
+        rat.m_AttackReach = 3;
+        rat.rend.isVisible = true;
+        Hold(2);
+        Assert.Equal(2, p.m_health);
+    }
+
+    [Fact]
     public void AChasingCatJumpsAndLandsAgain()
     {
         Level.Player(new Vector3(0, 0, 7.5f), 1);
@@ -88,15 +99,15 @@ public class CreatureTests : SceneTest
     }
 
     [Fact]
-    public void TheEyeballsRayStopsTheAiOfAnythingButARatAndItDoesNotFall()
+    public void TheEyeballsRayKillsAnythingButARatAndItDoesNotFall()
     {
-        foreach ((string form, bool stopped) in new[] { ("Cat", true), ("Rat", false) })
+        foreach ((string form, bool killed) in new[] { ("Cat", true), ("Rat", false) })
         {
             Application.LoadLevel("Test");
             Transform eyeball = Level.Player(new Vector3(0, 1, 0)).transform;
             Creature target = Level.Creature(form, new Vector3(0, 1, 5));
             Hold(3, KeyCode.Space);
-            Assert.Equal(stopped, target.GetComponent<CharAI>() == null);
+            Assert.Equal(killed, !Engine.scene.Contains(target.gameObject));
             Assert.Equal(1, eyeball.position.y);
         }
     }

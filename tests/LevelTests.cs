@@ -6,17 +6,17 @@ using Xunit;
 public class LevelTests : SceneTest
 {
     [Fact]
-    public void TheHudShowsTimeAndHealthAndHealthBelowZeroLoadsLoose()
+    public void TheHudShowsTimeAndHealthAndNoHealthLoadsLoose()
     {
         PlayerControls p = Level.Player(Vector3.zero);
         GUI hud = Level.Hud();
         Hold(1);
         Assert.Equal(p.m_timeToTransform, hud.TSlider.value);
         Assert.Equal(3, hud.HealthBar.value);
-        p.m_health = 0;
+        p.m_health = 1;
         Hold(1);
         Assert.Equal("Test", Application.loadedLevelName);
-        p.m_health = -1;
+        p.m_health = 0;
         Hold(1);
         Assert.Equal("Loose", Application.loadedLevelName);
     }

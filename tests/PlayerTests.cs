@@ -40,37 +40,33 @@ public class PlayerTests : SceneTest
         Assert.Equal(0, (form.transform.position - p.transform.position).sqrMagnitude, 5);
     }
 
-    // With min and max 0.11 s the forms change at frames 7, 13 and 19. Before the first change the first
-    // form's End and the expired fade timer signal six times in all, so none is left over: the next
-    // forms' Ends are a first and a second signal in turn. With a fade of 0.21 s and no further change,
-    // the new form's End is the first signal and the timer running out the second.
+    // With min and max 0.11 s the forms change at frames 7, 13, 19 and 25. After each change the new
+    // form's End is one signal and the fade timer running out the second; with a fade of 0.06 s the
+    // timer has run out and signalled before the next change, which starts the count again. With a long
+    // fade, a creature starting after the new form is the second End.
     [Fact]
     public void EffectsEndAfterTwoSignals()
     {
-        Transfparticle fx = Changing(10);
-        Hold(7);
-        Assert.True(On(fx));
-        Hold(1);
-        Assert.True(On(fx));
-        Hold(6);
-        Assert.False(On(fx));
-
-        fx = Changing(0.21f);
-        Hold(1);
-        PlayerControls.PlayerControl.m_minTime = PlayerControls.PlayerControl.m_maxTime = 100;
-        Hold(15);
-        Assert.True(On(fx));
-        Hold(3);
-        Assert.False(On(fx));
-    }
-
-    static Transfparticle Changing(float fadeTime)
-    {
-        Application.LoadLevel("Test");
         PlayerControls p = Level.Player(Vector3.zero);
         p.m_minTime = p.m_maxTime = 0.11f;
-        p.m_ParticleControl.m_fadeTime = fadeTime;
-        return p.m_ParticleControl;
+        Transfparticle fx = p.m_ParticleControl;
+        fx.m_fadeTime = 0.06f;
+        Hold(6);
+        for (int change = 0; change < 4; change++)
+        {
+            Hold(4);
+            Assert.True(On(fx));
+            Hold(1);
+            Assert.False(On(fx));
+            Hold(1);
+        }
+
+        fx.m_fadeTime = 10;
+        Hold(2);
+        Assert.True(On(fx));
+        Level.Creature("Rat", new Vector3(50, 0, 0));
+        Hold(1);
+        Assert.False(On(fx));
     }
 
     static bool On(Transfparticle fx) => fx.m_effects.All(e => e.gameObject.activeSelf);
