@@ -40,7 +40,7 @@ public class PlayerTests : SceneTest
         Assert.Equal(0, (form.transform.position - p.transform.position).sqrMagnitude, 5);
     }
 
-    // With min and max 0.11 s the forms change at frames 7, 13, 19 and 25. After each change the new
+    // With min and max 0.11 s the forms change every 6 frames from frame 7. After each change the new
     // form's End is one signal and the fade timer running out the second; with a fade of 0.06 s the
     // timer has run out and signalled before the next change, which starts the count again. With a long
     // fade, a creature starting after the new form is the second End.
