@@ -27,8 +27,7 @@ public class Eyeball : Creature {
     protected override Vector3 applyGravity(Vector3 movement, bool inAir)
     {
         // All carried movement is dropped each frame, so only the current step moves the eyeball.
-        movement = Vector3.zero;
-        return movement;
+        return Vector3.zero;
     }
 
     /**

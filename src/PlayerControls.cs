@@ -180,8 +180,7 @@ public class PlayerControls : MonoBehaviour {
         m_lastIndex = idx;
         // Destroying the old form clears its attacking and jump flags with it.
         Destroy(m_creature.gameObject);
-        Creature c = m_CreatureList[idx];
-        c = (Creature)Instantiate(c, m_trans.position, m_trans.rotation);
+        Creature c = (Creature)Instantiate(m_CreatureList[idx], m_trans.position, m_trans.rotation);
         c.transform.parent = m_trans;
         // The new form shares the player's controller, so its moves and isGrounded refer to the
         // player.
