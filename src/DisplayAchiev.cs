@@ -25,13 +25,13 @@ public class DisplayAchiev : MonoBehaviour {
 			{
 				// This value is the count Achievements stores, so a level cleared three times
 				// shows "Got:3".
-				int level = PlayerPrefs.GetInt(m_possibleAchievements[a]);
+				int count = PlayerPrefs.GetInt(m_possibleAchievements[a]);
 				//if the value is not 0 display the picture and write text describing
 				//how many times the player went through the level
-				if(level != 0)
+				if(count != 0)
 				{
 					m_achievePics[a].SetActive(true);
-					m_achieveCaps[a].text = "Got:"+level;
+					m_achieveCaps[a].text = "Got:"+count;
 				}
 				else
 				{
